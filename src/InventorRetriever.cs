@@ -19,7 +19,7 @@ public class InventorRetriever : DocumentRetreiverBase
 
     const UInt32 notFoundErrorResult = 0x8001010A;
 
-    private DocumentInfo RetrieveDocument()
+    protected override DocumentInfo RetrieveDocument()
     {
         dynamic? realInstance = null;
         try
