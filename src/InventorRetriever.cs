@@ -27,6 +27,7 @@ public class InventorRetriever : DocumentRetreiverBase
             realInstance = MarshalEx.GetActiveObject("Jlspyhla");
             dynamic iRealImplementorObject = ReflectionDynamicWrapperExtension.unkt(realInstance).ActiveDocument;
             dynamic doc = ReflectionDynamicWrapperExtension.unkt(iRealImplementorObject).FullFileName;
+            Marshal.ReleaseComObject(iRealImplementorObject);
 
             if (String.IsNullOrEmpty(doc))
             {

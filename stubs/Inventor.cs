@@ -1,8 +1,8 @@
-// Stand-in for Inventor and its COM helpers: no COM here, so Inventor is a plain object.
+// Stand-in for Inventor and its COM helpers.
 public static class Inventor { public static string FullFileName = ""; }
 
-// Found before System.Runtime.InteropServices.Marshal: there is no COM object to release.
-public static class Marshal { public static int ReleaseComObject(object o) => 0; }
+// Found before InteropServices.Marshal; counts the releases.
+public static class Marshal { public static int Released; public static int ReleaseComObject(object o) => ++Released; }
 
 namespace Finkit.ManicTime.Common.Win32.COM
 {
