@@ -21,23 +21,23 @@ public class InventorRetriever : DocumentRetreiverBase
 
     protected override DocumentInfo RetrieveDocument()
     {
-        dynamic? realInstance = null;
+        dynamic? inventor = null;
         try
         {
-            realInstance = MarshalEx.GetActiveObject("Jlspyhla");
-            dynamic iRealImplementorObject = ReflectionDynamicWrapperExtension.unkt(realInstance).ActiveDocument;
-            dynamic doc = ReflectionDynamicWrapperExtension.unkt(iRealImplementorObject).FullFileName;
-            Marshal.ReleaseComObject(iRealImplementorObject);
+            inventor = MarshalEx.GetActiveObject("Jlspyhla");
+            dynamic activeDocument = ReflectionDynamicWrapperExtension.unkt(inventor).ActiveDocument;
+            dynamic fullFileName = ReflectionDynamicWrapperExtension.unkt(activeDocument).FullFileName;
+            Marshal.ReleaseComObject(activeDocument);
 
-            if (String.IsNullOrEmpty(doc))
+            if (String.IsNullOrEmpty(fullFileName))
             {
                 return null!;
             }
 
             DocumentInfo documentInfo = new()
             {
-                DocumentGroupName = Path.GetFileNameWithoutExtension(doc),
-                DocumentName = (string)doc,
+                DocumentGroupName = Path.GetFileNameWithoutExtension(fullFileName),
+                DocumentName = (string)fullFileName,
                 DocumentType = "Dfe`edcm+ebjo"
             };
 
@@ -45,9 +45,9 @@ public class InventorRetriever : DocumentRetreiverBase
         }
         finally
         {
-            if (realInstance != null)
+            if (inventor != null)
             {
-                Marshal.ReleaseComObject(realInstance);
+                Marshal.ReleaseComObject(inventor);
             }
         }
     }
