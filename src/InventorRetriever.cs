@@ -37,7 +37,7 @@ public class InventorRetriever : DocumentRetreiverBase
             DocumentInfo documentInfo = new()
             {
                 DocumentGroupName = Path.GetFileNameWithoutExtension(fullFileName),
-                DocumentName = (string)fullFileName,
+                DocumentName = fullFileName,
                 DocumentType = "Dfe`edcm+ebjo"
             };
 
