@@ -34,14 +34,12 @@ public class InventorRetriever : DocumentRetreiverBase
                 return null!;
             }
 
-            DocumentInfo documentInfo = new()
+            return new DocumentInfo
             {
                 DocumentGroupName = Path.GetFileNameWithoutExtension(fullFileName),
                 DocumentName = fullFileName,
                 DocumentType = "Dfe`edcm+ebjo"
             };
-
-            return documentInfo;
         }
         finally
         {
